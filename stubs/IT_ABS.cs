@@ -1,4 +1,4 @@
-// Stand-in for the maker's IT_ABS and Kcms.Class libraries, which no registry serves.
+// Stand-in for the maker's IT_ABS and Kcms.Class libraries.
 using System;
 using System.Globalization;
 using System.IO.Ports;
@@ -24,7 +24,6 @@ namespace IT_ABS.KcmsW32
 
         public static void Abrir(string porta, string config)
         {
-            serial?.Close();
             serial = new SerialPort(porta, int.Parse(config.Split(',')[0]));
             serial.Open();
         }
@@ -44,6 +43,11 @@ namespace IT_ABS.KcmsW32
         public static string Ler()
         {
             return serial.ReadExisting();
+        }
+
+        public static void Fechar()
+        {
+            serial?.Close();
         }
     }
 }

@@ -1,4 +1,4 @@
-# Stand-in for the CS scale itself (a device): answers ENQ with STX, 6 digits of grams, ETX.
+# Stand-in for the CS scale (a device): answers ENQ with STX, 6 digits of grams, ETX.
 import os, pty, sys
 mestre, escravo = pty.openpty()
 link = 'COM' + sys.argv[1]

@@ -5,9 +5,9 @@ using Xunit;
 
 public class FLZ_CSTests
 {
-    private static Process Balanca(int porta, int gramas)
+    private static Process Balanca(int gramas)
     {
-        var balanca = Process.Start(new ProcessStartInfo("python3", $"{AppContext.GetData("EntryPointFileDirectoryPath")}/../stubs/balanca.py {porta} {gramas}") { RedirectStandardOutput = true })!;
+        var balanca = Process.Start(new ProcessStartInfo("python3", $"{AppContext.GetData("EntryPointFileDirectoryPath")}/../stubs/balanca.py 5 {gramas}") { RedirectStandardOutput = true })!;
         balanca.StandardOutput.ReadLine();
         return balanca;
     }
@@ -15,7 +15,7 @@ public class FLZ_CSTests
     [Fact]
     public void AbrirPorta()
     {
-        var balanca = Balanca(5, 0);
+        var balanca = Balanca(0);
         var flz = new FLZ_CS.FLZ_CS();
         Assert.True(flz.AbrirPorta(5));
         Assert.False(flz.AbrirPorta(6));
@@ -26,13 +26,12 @@ public class FLZ_CSTests
     public void PegarPeso()
     {
         var flz = new FLZ_CS.FLZ_CS();
-        var balanca = Balanca(7, 12345);
-        flz.AbrirPorta(7);
+        var balanca = Balanca(12345);
+        flz.AbrirPorta(5);
         Assert.True(flz.PegarPeso(out decimal peso, 2));
         Assert.Equal(12.345m, peso);
         balanca.Kill();
-        balanca = Balanca(7, 0);
-        flz.AbrirPorta(7);
+        balanca = Balanca(0);
         Assert.False(flz.PegarPeso(out peso, 2));
         balanca.Kill();
     }

@@ -73,6 +73,10 @@ namespace FLZ_CS
                 IT_ABS.DLL_Logs.AddErro("Erro ao pegar peso!");
                 return false;
             }
+            finally
+            {
+                IT_ABS.KcmsW32.Porta.Fechar();
+            }
         }
     }
 }

@@ -52,10 +52,10 @@ namespace FLZ_CS
                 {
                     contador++;
                     IT_ABS.KcmsW32.Porta.Ler();
-                    IT_ABS.KcmsW32.Porta.Escrever(((char)005).ToString());
+                    IT_ABS.KcmsW32.Porta.Escrever("\u0005");
                     IT_ABS.KcmsW32.Porta.Executar();
                     string resposta = IT_ABS.KcmsW32.Porta.Ler();
-                    resposta = resposta.Substring(resposta.IndexOf((char)002) + 1, 6);
+                    resposta = resposta.Substring(resposta.IndexOf('\u0002') + 1, 6);
                     resposta = resposta.Insert(3, ",");
                     Peso = ConvertValue.ToDecimal(resposta);
                     if (Peso == test)
